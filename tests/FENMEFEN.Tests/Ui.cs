@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace RalnoNix.Tests
+{
+    /// <summary>
+    /// Reaches the forms' private parts as the program joins them, and answers the dialogs that
+    /// open on the way.
+    /// </summary>
+    static class Ui
+    {
+        const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        public static T Get<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, All).GetValue(target);
+        }
+
+        public static void Click(object target, string handler)
+        {
+            target.GetType().GetMethod(handler, All).Invoke(target, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Runs action; each message box that opens meanwhile is closed and counted, each other
+        /// modal form is handed to answer.
+        /// </summary>
+        public static int WithDialogs(Action action, Action<Form> answer = null)
+        {
+            int messages = 0;
+            HashSet<Form> seen = new HashSet<Form>();
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!form.Modal || !seen.Add(form))
+                        continue;
+                    if (form.GetType().Name == "MessageBoxForm")
+                    {
+                        messages++;
+                        form.Close();
+                    }
+                    else if (answer != null)
+                        answer(form);
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            return messages;
+        }
+    }
+}
