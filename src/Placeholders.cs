@@ -5,6 +5,4 @@ namespace RalnoNix
     public class Frm_EditChn : Form { public Frm_EditChn(DataChnInfo[] d, Frm_Channel c) {} }
     public class FormCom : Form { public string portName; public FormCom(string p) { portName = p; } }
     public class Frm_About : Form { }
-    public class Frm_Input : Form { }
-    public class Frm_Progress : Form { public string portName; public DataSetApp appData; public Frm_Progress(DataSetApp d) { appData = d; } }
 }
