@@ -577,14 +577,15 @@ namespace RalnoNix
 
         private void mSet_Port_Click(object sender, System.EventArgs e)
         {
-            // The chosen port is kept only in memory and the label. It is not written to the INI
-            // file here.
+            // The chosen port goes to the label and to the INI file, where the next start reads it.
+            string path = AppDomain.CurrentDomain.BaseDirectory + "Настройки.ini";
             FormCom instanceFormCom = new FormCom(portName);
             if (instanceFormCom.ShowDialog() == DialogResult.OK)
             {
                 portName = instanceFormCom.portName;
 
                 label_Port.Text = portName;
+                WritePrivateProfileString("Настройки", "Порт ", portName, path);
             }
         }
 

@@ -53,7 +53,7 @@ namespace RalnoNix
             this.coBox_Scan.DataBindings.Add("SelectedIndex", data, "Scansw", false, DataSourceUpdateMode.OnPropertyChanged);
             this.coBox_Vocsw.DataBindings.Add("SelectedIndex", data, "Voicesw", false, DataSourceUpdateMode.OnPropertyChanged);
             this.coBox_Vocsel.DataBindings.Add("SelectedIndex", data, "Voicesel", false, DataSourceUpdateMode.OnPropertyChanged);
-            this.coBox_RxEmerg.DataBindings.Add("SelectedIndex", data, "RxEmerg", false, DataSourceUpdateMode.OnPropertyChanged);
+            this.coBox_RxEmerg.DataBindings.Add("SelectedIndex", data, "Rxemerg", false, DataSourceUpdateMode.OnPropertyChanged);
             this.cBox_Vox.DataBindings.Add("Checked", data, "Voxsw", false, DataSourceUpdateMode.OnPropertyChanged);
             this.cBox_VoxRx.DataBindings.Add("Checked", data, "Voxrxdis", false, DataSourceUpdateMode.OnPropertyChanged);
             // The bound Value must stay within the control's range. Here the maximum is 5, and the
