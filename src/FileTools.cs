@@ -140,8 +140,8 @@ namespace RalnoNix
         }
         /// <summary>
         /// Parses into a fresh DataSetApp and copies into dat only after the whole file is read, so
-        /// an exception leaves dat unchanged and returns false. Constructing the temporary set also
-        /// resets DataChnInfo.counts.
+        /// an exception leaves dat unchanged and returns false, as does a file without the AT root.
+        /// Constructing the temporary set also resets DataChnInfo.counts.
         /// </summary>
         public bool read(string path, DataSetApp dat)
         {
@@ -238,7 +238,7 @@ namespace RalnoNix
                     dat.dataSysFunc.Save      = dat_tem.dataSysFunc.Save    ;                  
                     dat.dataSysFunc.Beep      = dat_tem.dataSysFunc.Beep    ;
                 }
-                return true;
+                return result;
             }
             catch
             {

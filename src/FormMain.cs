@@ -335,13 +335,12 @@ namespace RalnoNix
             if (ofdFile.ShowDialog() == DialogResult.OK)
             {
                 string fileName = ofdFile.FileName;
-                // filePath is set before reading, so a failed read still makes later Saves write
-                // to this file.
-                filePath = fileName;
                 FileTools ft = new FileTools();
                 if (ft.read(fileName, AppData) == true)
                 {
-                    
+                    // filePath changes only after a good read, so a failed Open never makes later
+                    // Saves write to that file.
+                    filePath = fileName;
                     instanceFrmCh.LoadData(AppData.dataChannel);
                 }
                 else
