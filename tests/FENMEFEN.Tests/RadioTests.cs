@@ -41,6 +41,8 @@ namespace RalnoNix.Tests
         void StartRadio()
         {
             Start("mono " + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Radio.exe") + " " + memory);
+            // Mono's start may take most of the second that the program waits for an answer.
+            Thread.Sleep(1500);
         }
 
         DialogResult Run(Frm_Progress progress, string title, out int messages)
