@@ -82,13 +82,7 @@ namespace RalnoNix.Tests
             Frm_Progress read = new Frm_Progress(new DataSetApp());
             Assert.Equal(DialogResult.OK, Run(read, "读频", out messages));
             Assert.Equal(0, messages);
-            for (int i = 0; i < DataSetApp.MAX_CHANNEL_NUM; i++)
-            {
-                foreach (var property in typeof(DataChnInfo).GetProperties())
-                    Assert.Equal(property.GetValue(data.dataChannel[i]), property.GetValue(read.appData.dataChannel[i]));
-            }
-            foreach (var property in typeof(DataSysFunc).GetProperties())
-                Assert.Equal(property.GetValue(data.dataSysFunc), property.GetValue(read.appData.dataSysFunc));
+            Ui.AssertSameSet(data, read.appData);
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using RalnoNix.Data;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -25,6 +26,20 @@ namespace RalnoNix.Tests
         public static void Click(object target, string handler)
         {
             target.GetType().GetMethod(handler, All).Invoke(target, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Every channel and system setting of actual equals expected's.
+        /// </summary>
+        public static void AssertSameSet(DataSetApp expected, DataSetApp actual)
+        {
+            for (int i = 0; i < DataSetApp.MAX_CHANNEL_NUM; i++)
+            {
+                foreach (PropertyInfo property in typeof(DataChnInfo).GetProperties())
+                    Assert.Equal(property.GetValue(expected.dataChannel[i]), property.GetValue(actual.dataChannel[i]));
+            }
+            foreach (PropertyInfo property in typeof(DataSysFunc).GetProperties())
+                Assert.Equal(property.GetValue(expected.dataSysFunc), property.GetValue(actual.dataSysFunc));
         }
 
         /// <summary>
