@@ -221,11 +221,11 @@ namespace RalnoNix
                 int at = BLOCK * i;
                 DataChnInfo chn = data.dataChannel[i];
                 // A channel with no Rx frequency is unused and keeps the defaults.
-                if (GetFreq(memory, at) == "")
+                chn.RxFreq = GetFreq(memory, at);
+                if (chn.RxFreq == "")
                 {
                     continue;
                 }
-                chn.RxFreq = GetFreq(memory, at);
                 chn.TxFreq = GetFreq(memory, at + 4);
                 chn.RxCtsDcs = GetTone(memory, at + 8);
                 chn.TxCtsDcs = GetTone(memory, at + 10);
