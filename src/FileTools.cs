@@ -146,11 +146,12 @@ namespace RalnoNix
         public bool read(string path, DataSetApp dat)
         {
             DataSetApp dat_tem = new DataSetApp();
+            XmlReader xRel = null;
             try
             {
                 int index = 0;
                 bool result = false;
-                XmlReader xRel = XmlReader.Create(path);
+                xRel = XmlReader.Create(path);
                 while (xRel.Read())
                 {
                     string nameNode = xRel.Name;
@@ -242,6 +243,9 @@ namespace RalnoNix
             }
             catch
             {
+                // The reader is closed here too, so a failed read keeps no handle on the file.
+                if (xRel != null)
+                    xRel.Close();
                 return false;
             }
         }       

@@ -86,10 +86,9 @@ namespace RalnoNix
                                                                   (os_major == 6)))
             {
                 regKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SoftWare\\Microsoft\\Windows NT\\CurrentVersion\\AppCompatFlags\\Layers", true);
-                // If the per-user Layers key cannot be opened for writing, the key is created
-                // under LocalMachine instead, so the flag lands in a different hive.
+                // If the per-user Layers key does not exist yet, it is created in the same hive.
                 if (regKey == null)
-                    regKey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("SoftWare\\Microsoft\\Windows NT\\CurrentVersion\\AppCompatFlags\\Layers");
+                    regKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("SoftWare\\Microsoft\\Windows NT\\CurrentVersion\\AppCompatFlags\\Layers");
                 if (regKey.GetValue(exePath) == null)
                 {
                     regKey.SetValue(exePath, "WIN2000");
@@ -482,9 +481,9 @@ namespace RalnoNix
                 instanceFrmCh.Visible = true;
             }
 
-            // portName is checked only for null, not for presence in portNames. An empty or stale
-            // name still reaches Frm_Progress.
-            if (portName != null && portNames.Length > 0)
+            // portName is checked for null or empty, not for presence in portNames. A stale name
+            // still reaches Frm_Progress.
+            if (!string.IsNullOrEmpty(portName) && portNames.Length > 0)
             {
                 Frm_Progress instanceFrmProgress = new Frm_Progress(AppData);
                 // Here "Chinese TW" counts as Chinese for the dialog title, while
@@ -522,7 +521,7 @@ namespace RalnoNix
                 instanceFrmCh.Visible = true;
             }
 
-            if (portName != null && portNames.Length > 0)
+            if (!string.IsNullOrEmpty(portName) && portNames.Length > 0)
             {
                 Frm_Progress instanceFrmProgress = new Frm_Progress(AppData);
                 if (lang == "Китайский" || lang == "Chinese TW")

@@ -69,6 +69,7 @@ namespace RalnoNix
                     TunePath = dialog.FileName;
                     this.tB_Path.Text = TunePath;
                 }
+                dialog.Dispose();
             }
             catch
             {
@@ -140,11 +141,13 @@ namespace RalnoNix
             if (this.ckBox_Write.Checked)
             {
                 this.ckBox_Write.Checked = false;
-                if (new Frm_Input().ShowDialog() == DialogResult.OK)
+                Frm_Input input = new Frm_Input();
+                if (input.ShowDialog() == DialogResult.OK)
                 {
                     FlgSet = true;
                     this.ckBox_Write.Checked = true;
                 }
+                input.Dispose();
             }
             else
             {
