@@ -28,7 +28,7 @@ namespace RalnoNix
         private static readonly string[][] itemsRu = { new string[] { "Низкая", "Высокая" }, new string[] { "Широкая", "Узкая" }, new string[] { "Выкл", "Вкл" } };
 
         public DataGridView dGV;
-        private string[][] itemNames = itemsCh;
+        private string lang = "Китайский";
 
         private Frm_Channel(DataChnInfo[] data)
         {
@@ -77,11 +77,12 @@ namespace RalnoNix
         }
 
         /// <summary>
-        /// Names of the power, bandwidth and off/on items, each list indexed by its value.
+        /// Names of the items of table column 5 to 9 (power, bandwidth, then the off/on switches),
+        /// indexed by value.
         /// </summary>
-        public static string[][] ItemNames(string lang)
+        public static string[] ItemNames(string lang, int column)
         {
-            return lang == "Китайский" ? itemsCh : itemsRu;
+            return (lang == "Китайский" ? itemsCh : itemsRu)[Math.Min(column - 5, 2)];
         }
 
         public void LoadData(DataChnInfo[] data)
@@ -109,12 +110,12 @@ namespace RalnoNix
             {
                 this.dGV.Columns[i].HeaderText = headers[i];
             }
-            this.itemNames = ItemNames(lang);
+            this.lang = lang;
             for (int i = 5; i < this.dGV.Columns.Count; i++)
             {
                 DataGridViewComboBoxColumn column = (DataGridViewComboBoxColumn)this.dGV.Columns[i];
                 column.Items.Clear();
-                column.Items.AddRange(this.itemNames[Math.Min(i - 5, 2)]);
+                column.Items.AddRange(ItemNames(lang, i));
             }
             this.dGV.Refresh();
         }
@@ -126,7 +127,7 @@ namespace RalnoNix
         {
             if (e.ColumnIndex >= 5 && e.Value is int)
             {
-                string[] names = this.itemNames[Math.Min(e.ColumnIndex - 5, 2)];
+                string[] names = ItemNames(this.lang, e.ColumnIndex);
                 int value = (int)e.Value;
                 if (value >= 0 && value < names.Length)
                 {

@@ -69,12 +69,11 @@ namespace RalnoNix
         /// </summary>
         private void ChangeFormLanguage(string lang)
         {
-            string[][] names = Frm_Channel.ItemNames(lang);
             for (int i = 0; i < this.coBoxes.Length; i++)
             {
                 this.labels[i].Text = this.frmChannel.dGV.Columns[i + 3].HeaderText;
                 this.coBoxes[i].Items.Clear();
-                this.coBoxes[i].Items.AddRange(i < 2 ? Frm_Channel.Tones : names[Math.Min(i - 2, 2)]);
+                this.coBoxes[i].Items.AddRange(i < 2 ? Frm_Channel.Tones : Frm_Channel.ItemNames(lang, i + 3));
             }
             if (lang == "Китайский")
             {
