@@ -99,8 +99,8 @@ namespace RalnoNix
                 xWri.WriteAttributeString(nodeOfChannel[1], dat[i].ChannelID);
                 xWri.WriteAttributeString(nodeOfChannel[2], dat[i].RxFreq);
                 xWri.WriteAttributeString(nodeOfChannel[3], dat[i].TxFreq);
-                xWri.WriteAttributeString(nodeOfChannel[4], dat[i].RxCtsDcs.ToString());
-                xWri.WriteAttributeString(nodeOfChannel[5], dat[i].TxCtsDcs.ToString());
+                xWri.WriteAttributeString(nodeOfChannel[4], dat[i].RxCtsDcs);
+                xWri.WriteAttributeString(nodeOfChannel[5], dat[i].TxCtsDcs);
                 xWri.WriteAttributeString(nodeOfChannel[6], dat[i].PowerMode.ToString());
                 xWri.WriteAttributeString(nodeOfChannel[7], dat[i].BandWide.ToString());
                 xWri.WriteAttributeString(nodeOfChannel[8], dat[i].ScanAdd.ToString());
