@@ -40,10 +40,10 @@ namespace RalnoNix
         public Frm_SysFunc(RalnoNix.Data.DataSysFunc data)
         {
             this.InitializeComponent();
-            this.bingDingTheControls(data);
+            this.bindTheControls(data);
         }
 
-        private void bingDingTheControls(RalnoNix.Data.DataSysFunc data)
+        private void bindTheControls(RalnoNix.Data.DataSysFunc data)
         {
             // Combo boxes bind SelectedIndex, so each property holds a zero-based item position.
             // Its range is the item count, for example 0–9 for Sql and 0–10 for ToT.
