@@ -112,8 +112,7 @@ namespace RalnoNix
 
             // The toolbar icon size is set after InitializeComponent so it overrides the 20x20
             // size set by the designer.
-            System.Drawing.Size iconsize = new System.Drawing.Size(32, 32);
-            toolStrip.ImageScalingSize = iconsize;
+            toolStrip.ImageScalingSize = new System.Drawing.Size(32, 32);
 
             //读取配置文件
             getSettingFile();
@@ -300,8 +299,7 @@ namespace RalnoNix
 
             else
             {
-                DialogResult window = PromptForSaveFile();
-                if (window == DialogResult.Yes)
+                if (PromptForSaveFile() == DialogResult.Yes)
                 {
                     // A fresh DataSetApp replaces the old one. Only the channel table is reloaded
                     // into the channel form, and filePath is reset so the next Save asks for a
