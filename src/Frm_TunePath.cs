@@ -19,10 +19,10 @@ namespace RalnoNix
         private IContainer components = null;
         public static bool FlgSet = false;
         /// <summary>
-        /// Starts at 799, the same value index 0 assigns, so the default holds even if the combo
+        /// Starts at 0x31f, the same value index 0 assigns, so the default holds even if the combo
         /// box never raises a change.
         /// </summary>
-        public static int JmpCode = 799;
+        public static int JmpCode = 0x31f;
         private Label label1;
         private Label label2;
         private TextBox tB_Path;
